@@ -81,8 +81,8 @@ public class Eating : MonoBehaviour {
 		// The completion callback name is empty, so no method is called when the move ends.
 		iTween.MoveTo(GameObject.Find("Next"),iTween.Hash("x", 3.78f, "y", -2.5f, "time", 0.3f, "easeType", iTween.EaseType.easeOutElastic, "oncomplete", string.Empty, "oncompletetarget", gameObject));
 		GameObject.Find("Next").GetComponent<tk2dButton>().enabled = true;
-		// AddComponent attaches a fresh ButtonEffect each time this runs.
-		GameObject.Find("Next").AddComponent<ButtonEffect>().enabled = true;
+		// AddComponent attaches a fresh ScaleBtnEffect each time this runs.
+		GameObject.Find("Next").AddComponent<ScaleBtnEffect>().enabled = true;
 		GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("finalS").GetComponent<AudioSource>().Play();
 		GameObject.Find("task").GetComponent<AudioSource>().Play();
