@@ -26,6 +26,7 @@ public static class Program {
 	}
 
 	public static void Main (string[] args) {
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Application.quitting += () => Environment.Exit(0);
 		if (args.Length == 0) {
 			Load(0);
@@ -107,11 +108,10 @@ public static class Program {
 	static bool Run (string[] words) {
 		float x, y;
 		int n;
-		CultureInfo c = CultureInfo.InvariantCulture;
 		if (words.Length == 0) return false;
-		if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, c, out x)) Wait(x);
+		if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], out x)) Wait(x);
 		else if (words[0] == "tap" && words.Length == 2) Tap(words[1]);
-		else if (words[0] == "drag" && words.Length == 4 && float.TryParse(words[2], NumberStyles.Float, c, out x) && float.TryParse(words[3], NumberStyles.Float, c, out y)) Drag(words[1], x, y);
+		else if (words[0] == "drag" && words.Length == 4 && float.TryParse(words[2], out x) && float.TryParse(words[3], out y)) Drag(words[1], x, y);
 		else if (words[0] == "back" && words.Length == 1) Engine.ReleaseKey(KeyCode.Escape);
 		else if (words[0] == "look" && words.Length == 2) Look(words[1]);
 		else if (words[0] == "set" && words.Length == 2 && Flag(words[1]) != null) Flag(words[1]).SetValue(GameManager.Instance, true);
