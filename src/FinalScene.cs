@@ -195,12 +195,12 @@ public class FinalScene : MonoBehaviour
         // Customer one leaves to x 5.42 after a 1 second delay, and customer two only walks in
         // once that exit has finished.
         iTween.MoveTo(GameObject.Find("ch1"), iTween.Hash("x", 5.42f, "y", -1.03f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.linear,
-      "oncomplete", "A2",
+      "oncomplete", "ch2Enter",
       "oncompletetarget", gameObject));
         GameObject.Find("task").GetComponent<AudioSource>().Play();
     }
 
-    void A2()
+    void ch2Enter()
     {
 
         iTween.MoveTo(GameObject.Find("ch2"), iTween.Hash("x", 1.92f, "y", -1.03f, "time", 3f, "easetype", iTween.EaseType.linear,
@@ -263,12 +263,12 @@ public class FinalScene : MonoBehaviour
     void ch3Come()
     {
         iTween.MoveTo(GameObject.Find("ch2"), iTween.Hash("x", 5.42f, "y", -1.03f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.linear,
-      "oncomplete", "A",
+      "oncomplete", "ch3Enter",
       "oncompletetarget", gameObject));
         GameObject.Find("task").GetComponent<AudioSource>().Play();
     }
 
-    void A()
+    void ch3Enter()
     {
 
         iTween.MoveTo(GameObject.Find("ch3"), iTween.Hash("x", 1.92f, "y", -1.03f, "time", 3f, "easetype", iTween.EaseType.linear,
